@@ -193,9 +193,9 @@ namespace System.Windows.Threading
     {
         private readonly Queue<Action> queue = new Queue<Action>();
 
-        public void BeginInvoke(Action a)
+        public void BeginInvoke(Action action)
         {
-            this.queue.Enqueue(a);
+            this.queue.Enqueue(action);
         }
 
         internal void Run(Action<Action> guard)
