@@ -29,9 +29,9 @@ namespace BindingToDictionary
         {
         }
 
-        public LayerData(bool isSelectecd, Dictionary<string, object> attributes)
+        public LayerData(bool isSelected, Dictionary<string, object> attributes)
         {
-            this.IsSelected = isSelectecd;
+            this.IsSelected = isSelected;
             this.Attributes = attributes;
         }
     }
